@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+using network;
+
+public sealed partial class NetworkSerializer : TypeModel
+{
+	/// <summary>
+	/// Static constructor: the CLR runs it once, before the first use of NetworkSerializer, so the
+	/// table is complete before any packet is encoded or decoded. If any entry throws here, the
+	/// type becomes unusable for the rest of the process with a TypeInitializationException.
+	/// </summary>
+	static NetworkSerializer()
+	{
+		// The capacity of 323 equals the number of entries added below, indices 0 through 322, so
+		// the dictionary never has to grow while it is filled. When a type is added, raise this
+		// number together with the last index.
+		knownTypes = new Dictionary<Type, int>(323);
+		// Each index is the key this serializer uses for a type, so the number a type gets has to
+		// be the same on every build that encodes or decodes the same data. Inserting a type in
+		// the middle shifts every later index, so a type that used to be 200 becomes 201, and data
+		// written under the old numbering would then map to the wrong type. Dictionary.Add throws
+		// ArgumentException on a duplicate key, so listing a type twice fails the static
+		// constructor instead of silently overwriting an index. Duplicate indices are not
+		// rejected, though, so two types sharing one number has to be avoided by hand.
+		knownTypes.Add(typeof(AchievementUpdated), 0);
+		knownTypes.Add(typeof(AddFriend), 1);
+		knownTypes.Add(typeof(AddFriendResult), 2);
+		knownTypes.Add(typeof(Alert), 3);
+		knownTypes.Add(typeof(AlertResult), 4);
+		knownTypes.Add(typeof(ApplyEvent), 5);
+		// A nested Result type is registered as its own entry with its own index, separate from
+		// the type it is nested in. ApplyEvent is 5 and ApplyEvent.Result is 6, and the two are
+		// never looked up through each other.
+		knownTypes.Add(typeof(ApplyEvent.Result), 6);
+		knownTypes.Add(typeof(BanClanMember), 7);
+		knownTypes.Add(typeof(BanClanMember.Result), 8);
+		knownTypes.Add(typeof(BanPlayer), 9);
+		knownTypes.Add(typeof(BanPlayer.Result), 10);
+		knownTypes.Add(typeof(BrushEnded), 11);
+		knownTypes.Add(typeof(BrushMoved), 12);
+		knownTypes.Add(typeof(BrushStarted), 13);
+		knownTypes.Add(typeof(BuyBingo), 14);
+		knownTypes.Add(typeof(BuyBingo.Result), 15);
+		knownTypes.Add(typeof(BuyChangeClanName), 16);
+		knownTypes.Add(typeof(BuyChangeClanNameColor), 17);
+		knownTypes.Add(typeof(BuyChangeName), 18);
+		knownTypes.Add(typeof(BuyChangeNameColor), 19);
+		knownTypes.Add(typeof(BuyChangePetName), 20);
+		knownTypes.Add(typeof(BuyItem), 21);
+		knownTypes.Add(typeof(BuyItemResult), 22);
+		knownTypes.Add(typeof(BuyMaterialDeal), 23);
+		knownTypes.Add(typeof(BuyMaterialDeal.Result), 24);
+		knownTypes.Add(typeof(BuyMegaphone), 25);
+		knownTypes.Add(typeof(BuyRandombox), 26);
+		knownTypes.Add(typeof(BuyRandombox.Result), 27);
+		knownTypes.Add(typeof(BuyWillText), 28);
+		knownTypes.Add(typeof(CancelWaitHideAndSeek), 29);
+		knownTypes.Add(typeof(CancelWaitMafiaGame), 30);
+		knownTypes.Add(typeof(CancelWaitRankGame), 31);
+		knownTypes.Add(typeof(ChangeBingoBoard), 32);
+		knownTypes.Add(typeof(ChangeBingoBoard.Result), 33);
+		knownTypes.Add(typeof(ChangeBingoFinalReward), 34);
+		knownTypes.Add(typeof(ChangeBingoFinalReward.Result), 35);
+		knownTypes.Add(typeof(ChangeClanDesc), 36);
+		knownTypes.Add(typeof(ChangeClanDescResult), 37);
+		knownTypes.Add(typeof(ChangeClanNotice), 38);
+		knownTypes.Add(typeof(ChangeClanNoticeResult), 39);
+		knownTypes.Add(typeof(ChangeFarmIntroduction), 40);
+		knownTypes.Add(typeof(ChangeFarmIntroduction.Result), 41);
+		knownTypes.Add(typeof(ChangeFarmSettings), 42);
+		knownTypes.Add(typeof(ChangeFarmSettings.Result), 43);
+		knownTypes.Add(typeof(ChangeIntroduction), 44);
+		knownTypes.Add(typeof(ChangeIntroduction.Result), 45);
+		knownTypes.Add(typeof(ChatActive), 46);
+		knownTypes.Add(typeof(Chats), 47);
+		knownTypes.Add(typeof(Chats.Result), 48);
+		knownTypes.Add(typeof(ChatSeen), 49);
+		knownTypes.Add(typeof(ChatWrite), 50);
+		knownTypes.Add(typeof(ChatWrite.Result), 51);
+		knownTypes.Add(typeof(CheckedEdges), 52);
+		knownTypes.Add(typeof(CheckSendGiftTo), 53);
+		knownTypes.Add(typeof(CheckSendGiftToResult), 54);
+		knownTypes.Add(typeof(ClanSay), 55);
+		knownTypes.Add(typeof(ClearBossAttack), 56);
+		knownTypes.Add(typeof(ClearCanvas), 57);
+		knownTypes.Add(typeof(ClearChat), 58);
+		knownTypes.Add(typeof(ClearFarm), 59);
+		knownTypes.Add(typeof(ClearNextInitializationTime), 60);
+		knownTypes.Add(typeof(ClearNextInitializationTime.Result), 61);
+		knownTypes.Add(typeof(CompleteGooglePlayAchievement), 62);
+		knownTypes.Add(typeof(ComposeCubes), 63);
+		knownTypes.Add(typeof(ComposeCubesResult), 64);
+		knownTypes.Add(typeof(CreateClan), 65);
+		knownTypes.Add(typeof(CreateClanResult), 66);
+		knownTypes.Add(typeof(CreateRoom), 67);
+		knownTypes.Add(typeof(DeleteFarmGuestbook), 68);
+		knownTypes.Add(typeof(DeleteFarmGuestbook.Result), 69);
+		knownTypes.Add(typeof(DestroyClan), 70);
+		knownTypes.Add(typeof(DestroyClan.Result), 71);
+		knownTypes.Add(typeof(DoBossAttack), 72);
+		knownTypes.Add(typeof(DoClanFeature), 73);
+		knownTypes.Add(typeof(DoClanFeatureResult), 74);
+		knownTypes.Add(typeof(EditRoom), 75);
+		knownTypes.Add(typeof(EndedMoralEducation), 76);
+		knownTypes.Add(typeof(EquipCube), 77);
+		knownTypes.Add(typeof(EquipCube.Result), 78);
+		knownTypes.Add(typeof(FieldAttack), 79);
+		knownTypes.Add(typeof(FieldAttacked), 80);
+		knownTypes.Add(typeof(FieldUpdated), 81);
+		knownTypes.Add(typeof(FireRoomEvent), 82);
+		knownTypes.Add(typeof(FollowFriend), 83);
+		knownTypes.Add(typeof(FollowFriendResult), 84);
+		knownTypes.Add(typeof(FoundHideAndSeek), 85);
+		knownTypes.Add(typeof(FoundMafiaGame), 86);
+		knownTypes.Add(typeof(FoundRankGame), 87);
+		knownTypes.Add(typeof(GetAchievementReward), 88);
+		knownTypes.Add(typeof(GetAchievementReward.Result), 89);
+		knownTypes.Add(typeof(GetAchievements), 90);
+		knownTypes.Add(typeof(GetAchievements.Result), 91);
+		knownTypes.Add(typeof(GetBingo), 92);
+		knownTypes.Add(typeof(GetBingo.Result), 93);
+		knownTypes.Add(typeof(GetClan), 94);
+		knownTypes.Add(typeof(GetClanResult), 95);
+		knownTypes.Add(typeof(GetCoinSupplyInfo), 96);
+		knownTypes.Add(typeof(GetCoinSupplyInfo.Result), 97);
+		knownTypes.Add(typeof(GetCoinSupplyReward), 98);
+		knownTypes.Add(typeof(GetCoinSupplyReward.Result), 99);
+		knownTypes.Add(typeof(GetCollectingEvent), 100);
+		knownTypes.Add(typeof(GetCollectingEvent.Result), 101);
+		knownTypes.Add(typeof(GetCubes), 102);
+		knownTypes.Add(typeof(GetCubes.Result), 103);
+		knownTypes.Add(typeof(GetDailyAttendanceReward), 104);
+		knownTypes.Add(typeof(GetDailyAttendanceReward.Result), 105);
+		knownTypes.Add(typeof(GetEventDetails), 106);
+		knownTypes.Add(typeof(GetEventDetails.Result), 107);
+		knownTypes.Add(typeof(GetFarmGuestbook), 108);
+		knownTypes.Add(typeof(GetFarmGuestbook.Result), 109);
+		knownTypes.Add(typeof(GetFarmRooms), 110);
+		knownTypes.Add(typeof(GetFarmRooms.Result), 111);
+		knownTypes.Add(typeof(GetFriendRecommendation), 112);
+		knownTypes.Add(typeof(GetFriendRecommendation.Result), 113);
+		knownTypes.Add(typeof(GetFriends), 114);
+		knownTypes.Add(typeof(GetFriendsResult), 115);
+		knownTypes.Add(typeof(GetFurnitureReward), 116);
+		knownTypes.Add(typeof(GetFurnitureReward.Result), 117);
+		knownTypes.Add(typeof(GetMailbox), 118);
+		knownTypes.Add(typeof(GetMailbox.Result), 119);
+		knownTypes.Add(typeof(GetMatchedPlayerCount), 120);
+		knownTypes.Add(typeof(GetMatchedPlayerCount.Result), 121);
+		knownTypes.Add(typeof(GetPlayerInfo), 122);
+		knownTypes.Add(typeof(GetPlayerInfoResult), 123);
+		knownTypes.Add(typeof(GetPocketMoney), 124);
+		knownTypes.Add(typeof(GetRecommendationReward), 125);
+		knownTypes.Add(typeof(GetRecommendationReward.Result), 126);
+		knownTypes.Add(typeof(GetReplayMetaInfo), 127);
+		knownTypes.Add(typeof(GetReplayMetaInfo.Result), 128);
+		knownTypes.Add(typeof(GetRooms), 129);
+		knownTypes.Add(typeof(GetRoomsResult), 130);
+		knownTypes.Add(typeof(GetStats), 131);
+		knownTypes.Add(typeof(GetStatsResult), 132);
+		knownTypes.Add(typeof(GiveClan), 133);
+		knownTypes.Add(typeof(GiveClan.Result), 134);
+		knownTypes.Add(typeof(GotCubePoint), 135);
+		knownTypes.Add(typeof(GotGachaItems), 136);
+		knownTypes.Add(typeof(GotMegaphone), 137);
+		knownTypes.Add(typeof(InviteClan), 138);
+		knownTypes.Add(typeof(InviteClanResult), 139);
+		knownTypes.Add(typeof(InviteFriend), 140);
+		knownTypes.Add(typeof(InviteFriendResult), 141);
+		knownTypes.Add(typeof(JoinChat), 142);
+		knownTypes.Add(typeof(JoinChat.Result), 143);
+		knownTypes.Add(typeof(JoinClan), 144);
+		knownTypes.Add(typeof(JoinClan.Result), 145);
+		knownTypes.Add(typeof(JoinEvent), 146);
+		knownTypes.Add(typeof(JoinEventResult), 147);
+		knownTypes.Add(typeof(JoinPlayerFarm), 148);
+		knownTypes.Add(typeof(JoinPlayerFarm.Result), 149);
+		knownTypes.Add(typeof(JoinRoom), 150);
+		knownTypes.Add(typeof(JoinRoomResult), 151);
+		knownTypes.Add(typeof(LeaveChat), 152);
+		knownTypes.Add(typeof(LeaveChat.Result), 153);
+		knownTypes.Add(typeof(LeaveClan), 154);
+		knownTypes.Add(typeof(LeaveClanResult), 155);
+		knownTypes.Add(typeof(LeaveRoom), 156);
+		knownTypes.Add(typeof(LeaveRoomResult), 157);
+		knownTypes.Add(typeof(LikePlayer), 158);
+		knownTypes.Add(typeof(LikePlayer.Result), 159);
+		// Packet.Type is nested inside Packet and gets an index of its own, 177, right after
+		// Packet at 176. As with every entry, what matters is the number it is assigned, not where
+		// it sits in the list.
+		knownTypes.Add(typeof(Login), 160);
+		knownTypes.Add(typeof(LoginEdge), 161);
+		knownTypes.Add(typeof(LoginEdge.Result), 162);
+		knownTypes.Add(typeof(LoginResult), 163);
+		knownTypes.Add(typeof(MakePublic), 164);
+		knownTypes.Add(typeof(MapObjectDetouched), 165);
+		knownTypes.Add(typeof(MapObjectTouched), 166);
+		knownTypes.Add(typeof(MessageFriend), 167);
+		knownTypes.Add(typeof(MessageFriendResult), 168);
+		knownTypes.Add(typeof(MoveTile), 169);
+		knownTypes.Add(typeof(MoveTile.Result), 170);
+		knownTypes.Add(typeof(OpenCube), 171);
+		knownTypes.Add(typeof(OpenCube.Result), 172);
+		knownTypes.Add(typeof(OpenCubeSlot), 173);
+		knownTypes.Add(typeof(OpenCubeSlot.Result), 174);
+		knownTypes.Add(typeof(OptionalItemSelected), 175);
+		knownTypes.Add(typeof(Packet), 176);
+		knownTypes.Add(typeof(Packet.Type), 177);
+		knownTypes.Add(typeof(Ping), 178);
+		knownTypes.Add(typeof(PlayerJoined), 179);
+		knownTypes.Add(typeof(PlayerLeft), 180);
+		knownTypes.Add(typeof(PlayerUpdated), 181);
+		knownTypes.Add(typeof(PlayMoralEducation), 182);
+		knownTypes.Add(typeof(PostFarmGuestbook), 183);
+		knownTypes.Add(typeof(PostFarmGuestbook.Result), 184);
+		knownTypes.Add(typeof(ProgressStateUpdated), 185);
+		knownTypes.Add(typeof(PutTile), 186);
+		knownTypes.Add(typeof(PutTile.Result), 187);
+		knownTypes.Add(typeof(PutWaterTile), 188);
+		knownTypes.Add(typeof(PutWaterTile.Result), 189);
+		knownTypes.Add(typeof(ReadMail), 190);
+		knownTypes.Add(typeof(ReadMail.Result), 191);
+		knownTypes.Add(typeof(RecommendFriend), 192);
+		knownTypes.Add(typeof(RecommendFriend.Result), 193);
+		knownTypes.Add(typeof(RefreshBottomBar), 194);
+		knownTypes.Add(typeof(RemoveFriend), 195);
+		knownTypes.Add(typeof(RemoveFriendResult), 196);
+		knownTypes.Add(typeof(RepairStateUpdated), 197);
+		knownTypes.Add(typeof(RequestSelectionOptionalItem), 198);
+		knownTypes.Add(typeof(RoomPlayerUpdated), 199);
+		knownTypes.Add(typeof(RoomStateChanged), 200);
+		knownTypes.Add(typeof(RoomUpdated), 201);
+		knownTypes.Add(typeof(Say), 202);
+		knownTypes.Add(typeof(SearchPlayer), 203);
+		knownTypes.Add(typeof(SearchPlayerResult), 204);
+		knownTypes.Add(typeof(SellItem), 205);
+		knownTypes.Add(typeof(SellItem.Result), 206);
+		knownTypes.Add(typeof(SendCenterLabel), 207);
+		knownTypes.Add(typeof(SetClanRole), 208);
+		knownTypes.Add(typeof(SetClanRoleResult), 209);
+		knownTypes.Add(typeof(SetMainEdge), 210);
+		knownTypes.Add(typeof(SetMainEdge.Result), 211);
+		knownTypes.Add(typeof(SetWillText), 212);
+		knownTypes.Add(typeof(SetWillText.Result), 213);
+		knownTypes.Add(typeof(ShowEventPopup), 214);
+		knownTypes.Add(typeof(ShowEventPopup.Result), 215);
+		knownTypes.Add(typeof(ShowPocketMoneyPopup), 216);
+		knownTypes.Add(typeof(ShowProgress), 217);
+		knownTypes.Add(typeof(ShowTutorial), 218);
+		knownTypes.Add(typeof(ShowTutorial.Result), 219);
+		knownTypes.Add(typeof(Signaling), 220);
+		knownTypes.Add(typeof(Signup), 221);
+		knownTypes.Add(typeof(SignupResult), 222);
+		knownTypes.Add(typeof(SpawnCollectingObject), 223);
+		knownTypes.Add(typeof(StartChat), 224);
+		knownTypes.Add(typeof(StartChat.Result), 225);
+		knownTypes.Add(typeof(StartGame), 226);
+		// The entries follow an ordinal, case-sensitive sort by type name, not a case-insensitive
+		// one. That is why Test (239) sits between TEdge (238) and TEvent (240), and Toast (250)
+		// sits between TMapObject (249) and ToggleClanPush (251). Upper-case letters sort before
+		// lower-case ones, so "TE" comes before "Te" and "TM" before "To". A newly added type
+		// placed by this order still renumbers everything after it.
+		knownTypes.Add(typeof(TAchievement), 227);
+		knownTypes.Add(typeof(TakeRewardTile), 228);
+		knownTypes.Add(typeof(TakeRewardTile.Result), 229);
+		knownTypes.Add(typeof(TBingo), 230);
+		knownTypes.Add(typeof(TBuff), 231);
+		knownTypes.Add(typeof(TChat), 232);
+		knownTypes.Add(typeof(TChatMessage), 233);
+		knownTypes.Add(typeof(TChatUser), 234);
+		knownTypes.Add(typeof(TClan), 235);
+		knownTypes.Add(typeof(TClanFeature), 236);
+		knownTypes.Add(typeof(TCube), 237);
+		knownTypes.Add(typeof(TEdge), 238);
+		knownTypes.Add(typeof(Test), 239);
+		knownTypes.Add(typeof(TEvent), 240);
+		knownTypes.Add(typeof(TField), 241);
+		knownTypes.Add(typeof(TFieldAttackData), 242);
+		knownTypes.Add(typeof(TFieldData), 243);
+		knownTypes.Add(typeof(TFieldLayer), 244);
+		knownTypes.Add(typeof(TGuestbook), 245);
+		knownTypes.Add(typeof(TIceServer), 246);
+		knownTypes.Add(typeof(TItem), 247);
+		knownTypes.Add(typeof(TMail), 248);
+		knownTypes.Add(typeof(TMapObject), 249);
+		knownTypes.Add(typeof(Toast), 250);
+		knownTypes.Add(typeof(ToggleClanPush), 251);
+		knownTypes.Add(typeof(ToggleClanPush.Result), 252);
+		knownTypes.Add(typeof(ToggleClanSubMaster), 253);
+		knownTypes.Add(typeof(ToggleClanSubMaster.Result), 254);
+		knownTypes.Add(typeof(ToggleFarmSecret), 255);
+		knownTypes.Add(typeof(ToggleFarmSecret.Result), 256);
+		knownTypes.Add(typeof(ToggleFollowing), 257);
+		knownTypes.Add(typeof(ToggleFollowing.Result), 258);
+		knownTypes.Add(typeof(TogglePush), 259);
+		knownTypes.Add(typeof(TogglePush.Result), 260);
+		knownTypes.Add(typeof(TouchCollectingObject), 261);
+		knownTypes.Add(typeof(TouchCollectingObject.Result), 262);
+		knownTypes.Add(typeof(TPetStat), 263);
+		knownTypes.Add(typeof(TPlayer), 264);
+		knownTypes.Add(typeof(TPlayerClan), 265);
+		knownTypes.Add(typeof(TPlayerDetails), 266);
+		knownTypes.Add(typeof(TPlayerFriend), 267);
+		knownTypes.Add(typeof(TPlayerGame), 268);
+		knownTypes.Add(typeof(TPlayerPrivate), 269);
+		knownTypes.Add(typeof(TPlayerPublic), 270);
+		knownTypes.Add(typeof(TPlayerStats), 271);
+		knownTypes.Add(typeof(TrackAppInstalls), 272);
+		knownTypes.Add(typeof(TrackAppInstalls.Result), 273);
+		knownTypes.Add(typeof(TrackScene), 274);
+		knownTypes.Add(typeof(TReplayMetaInfo), 275);
+		knownTypes.Add(typeof(TRoom), 276);
+		knownTypes.Add(typeof(TRoomStub), 277);
+		knownTypes.Add(typeof(TRoomTeamResult), 278);
+		knownTypes.Add(typeof(TRoomTeamResultRow), 279);
+		knownTypes.Add(typeof(TryUntangle), 280);
+		knownTypes.Add(typeof(TServer), 281);
+		knownTypes.Add(typeof(TSkill), 282);
+		knownTypes.Add(typeof(TStat), 283);
+		knownTypes.Add(typeof(TTile), 284);
+		knownTypes.Add(typeof(TUnit), 285);
+		knownTypes.Add(typeof(TVoiceDebugEchoRemoveMyVoices), 286);
+		knownTypes.Add(typeof(TVoiceFrame), 287);
+		knownTypes.Add(typeof(TVoiceInfo), 288);
+		knownTypes.Add(typeof(TVoiceInfoData), 289);
+		knownTypes.Add(typeof(TVoiceRemove), 290);
+		knownTypes.Add(typeof(UnitAttacked), 291);
+		knownTypes.Add(typeof(UnitJoined), 292);
+		knownTypes.Add(typeof(UnitLeft), 293);
+		knownTypes.Add(typeof(UnitMove), 294);
+		knownTypes.Add(typeof(UnitPlayAction), 295);
+		knownTypes.Add(typeof(UnitPulled), 296);
+		knownTypes.Add(typeof(UnitPushed), 297);
+		knownTypes.Add(typeof(UnitTouched), 298);
+		knownTypes.Add(typeof(UnitUntouched), 299);
+		knownTypes.Add(typeof(UnitUpdated), 300);
+		knownTypes.Add(typeof(UpdateFarmGuestbook), 301);
+		knownTypes.Add(typeof(UpdateFarmGuestbook.Result), 302);
+		knownTypes.Add(typeof(UpdatePlayer), 303);
+		knownTypes.Add(typeof(UpdatePushToken), 304);
+		knownTypes.Add(typeof(UpgradeItem), 305);
+		knownTypes.Add(typeof(UpgradeItem.Result), 306);
+		knownTypes.Add(typeof(UseCoupon), 307);
+		knownTypes.Add(typeof(UseCoupon.Result), 308);
+		knownTypes.Add(typeof(UseItem), 309);
+		knownTypes.Add(typeof(UseItemResult), 310);
+		knownTypes.Add(typeof(UseSkill), 311);
+		knownTypes.Add(typeof(UseSkillResult), 312);
+		knownTypes.Add(typeof(VoiceEvent), 313);
+		knownTypes.Add(typeof(VoiceJoinRoom), 314);
+		knownTypes.Add(typeof(VoiceJoinRoom.Result), 315);
+		knownTypes.Add(typeof(VoiceLeaveRoom), 316);
+		knownTypes.Add(typeof(VoicePlayerJoined), 317);
+		knownTypes.Add(typeof(VoicePlayerLeft), 318);
+		knownTypes.Add(typeof(WaitHideAndSeek), 319);
+		knownTypes.Add(typeof(WaitMafiaGame), 320);
+		knownTypes.Add(typeof(WaitRankGame), 321);
+		// WelcomeField takes 322, the highest index, which gives 323 entries in total and matches
+		// the capacity set at the start of the constructor.
+		knownTypes.Add(typeof(WelcomeField), 322);
+	}
+}

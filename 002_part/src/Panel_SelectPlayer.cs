@@ -1,0 +1,6 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems; public class Panel_SelectPlayer: MonoBehaviour
+{
+}
