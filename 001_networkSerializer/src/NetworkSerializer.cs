@@ -15,6 +15,64 @@ using network;
 
 public sealed partial class NetworkSerializer : TypeModel {
 	/// <summary>
+	/// Encodes a TSkill's set fields in ascending field order, the mirror of its Read. Zero values
+	/// are left out like in the other Writes.
+	/// </summary>
+	static void Write(network.TSkill instance, ProtoWriter dest)
+	{
+		if (instance.GetType() != typeof(network.TSkill))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(network.TSkill), instance.GetType());
+		}
+		if (instance.dataID != default(long)) {
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+			ProtoWriter.WriteInt64(instance.dataID, dest);
+		}
+		if (instance.count != default(int)) {
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(instance.count, dest);
+		}
+		if (instance.cooltimeAt != default(long)) {
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+			ProtoWriter.WriteInt64(instance.cooltimeAt, dest);
+		}
+		ProtoWriter.AppendExtensionData(instance, dest);
+	}
+	/// <summary>
+	/// A TBuff has no known fields, so its body is only the extension data its Read kept.
+	/// </summary>
+	static void Write(network.TBuff instance, ProtoWriter dest)
+	{
+		if (instance.GetType() != typeof(network.TBuff))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(network.TBuff), instance.GetType());
+		}
+		ProtoWriter.AppendExtensionData(instance, dest);
+	}
+	/// <summary>
+	/// Every field of a TBuff goes to extension data, so a buff survives a read-then-write whole.
+	/// </summary>
+	static network.TBuff Read(network.TBuff instance, ProtoReader source)
+	{
+		while (source.ReadFieldHeader() > 0)
+		{
+			if (instance == null)
+			{
+				var instance1 = new network.TBuff();
+				ProtoReader.NoteObject(instance1, source);
+				instance = instance1;
+			}
+			source.AppendExtensionData(instance);
+		}
+		if (instance == null)
+		{
+			var instance1 = new network.TBuff();
+			ProtoReader.NoteObject(instance1, source);
+			instance = instance1;
+		}
+		return instance;
+	}
+	/// <summary>
 	/// Decodes a TSkill from the current message or sub-item. It fills the given instance or, when
 	/// that is null, builds a new one. Fields may arrive in any order, and a repeated field
 	/// overwrites the earlier value. A field that is absent leaves the instance's current value, so

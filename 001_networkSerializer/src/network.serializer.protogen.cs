@@ -5,6 +5,21 @@ using network;
 
 public sealed partial class NetworkSerializer : TypeModel
 {
+	private static void Write(OpenCubeSlot value, ProtoWriter source)
+	{
+		if (value.GetType() != typeof(OpenCubeSlot))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(OpenCubeSlot), value.GetType());
+		}
+		int slot = value.slot;
+		if (slot != 0)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
+			ProtoWriter.WriteInt32(slot, source);
+		}
+		ProtoWriter.AppendExtensionData(value, source);
+	}
+
 	private static OpenCubeSlot Read(OpenCubeSlot value, ProtoReader source)
 	{
 		while (source.ReadFieldHeader() > 0)

@@ -13,8 +13,6 @@ using ProtoBuf.Compiler;
 using ProtoBuf.Meta;
 using System;
 #pragma warning disable CS1591, CS0612, CS3021
-namespace networkSerializer
-{
     public sealed partial class NetworkSerializer : TypeModel
     {
         #region Read methods
@@ -1014,6 +1012,27 @@ namespace networkSerializer
             return instance;
         }
         #endregion
+        #region Write methods
+        /// <summary>
+        /// Writes the kind as its wire number under field 1, always, so that a reader's table sees
+        /// it even for the enum's first value. The id follows as field 2 only when it is nonzero,
+        /// then any extension data, such as a payload carried at the kind's own field number.
+        /// </summary>
+        private static void Write(network.Packet instance, ProtoWriter dest)
+        {
+            if ((instance.GetType() != typeof(network.Packet)))
+            {
+                TypeModel.ThrowUnexpectedSubtype(typeof(network.Packet), instance.GetType());
+            }
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            ProtoWriter.WriteInt32((int)instance.type, dest);
+            if ((instance.id != 0))
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+                ProtoWriter.WriteInt64(instance.id, dest);
+            }
+            ProtoWriter.AppendExtensionData(instance, dest);
+        }
+        #endregion
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021
