@@ -7,8 +7,16 @@ using ProtoBuf;
 namespace network
 {
 	public partial class AchievementUpdated : Extensible { }
-	public partial class AddFriend : Extensible { }
-	public partial class AddFriendResult : Extensible { }
+	public partial class AddFriend : Extensible
+	{
+		public long playerID;
+		public string name;
+	}
+	public partial class AddFriendResult : Extensible
+	{
+		public int status;
+		public string message;
+	}
 	public partial class Alert : Extensible { }
 	public partial class AlertResult : Extensible { }
 	public partial class ApplyEvent : Extensible
@@ -36,7 +44,11 @@ namespace network
 	public partial class BuyChangeNameColor : Extensible { }
 	public partial class BuyChangePetName : Extensible { }
 	public partial class BuyItem : Extensible { }
-	public partial class BuyItemResult : Extensible { }
+	public partial class BuyItemResult : Extensible
+	{
+		public int status;
+		public string message;
+	}
 	public partial class BuyMaterialDeal : Extensible
 	{
 		public partial class Result : Extensible { }
@@ -98,7 +110,11 @@ namespace network
 	}
 	public partial class CompleteGooglePlayAchievement : Extensible { }
 	public partial class ComposeCubes : Extensible { }
-	public partial class ComposeCubesResult : Extensible { }
+	public partial class ComposeCubesResult : Extensible
+	{
+		public int status;
+		public string message;
+	}
 	public partial class CreateClan : Extensible { }
 	public partial class CreateClanResult : Extensible { }
 	public partial class CreateRoom : Extensible { }
@@ -123,8 +139,14 @@ namespace network
 	public partial class FieldAttacked : Extensible { }
 	public partial class FieldUpdated : Extensible { }
 	public partial class FireRoomEvent : Extensible { }
-	public partial class FollowFriend : Extensible { }
-	public partial class FollowFriendResult : Extensible { }
+	public partial class FollowFriend : Extensible
+	{
+		public long playerID;
+	}
+	public partial class FollowFriendResult : Extensible
+	{
+		public string message;
+	}
 	public partial class FoundHideAndSeek : Extensible { }
 	public partial class FoundMafiaGame : Extensible { }
 	public partial class FoundRankGame : Extensible { }
@@ -179,7 +201,12 @@ namespace network
 		public partial class Result : Extensible { }
 	}
 	public partial class GetFriends : Extensible { }
-	public partial class GetFriendsResult : Extensible { }
+	public partial class GetFriendsResult : Extensible
+	{
+		public readonly List<TPlayer> friends = new List<TPlayer>();
+		public readonly List<TPlayer> followers = new List<TPlayer>();
+		public bool allowFollowing;
+	}
 	public partial class GetFurnitureReward : Extensible
 	{
 		public partial class Result : Extensible { }
@@ -190,7 +217,10 @@ namespace network
 	}
 	public partial class GetMatchedPlayerCount : Extensible
 	{
-		public partial class Result : Extensible { }
+		public partial class Result : Extensible
+		{
+			public int count;
+		}
 	}
 	public partial class GetPlayerInfo : Extensible { }
 	public partial class GetPlayerInfoResult : Extensible { }
@@ -216,8 +246,14 @@ namespace network
 	public partial class GotMegaphone : Extensible { }
 	public partial class InviteClan : Extensible { }
 	public partial class InviteClanResult : Extensible { }
-	public partial class InviteFriend : Extensible { }
-	public partial class InviteFriendResult : Extensible { }
+	public partial class InviteFriend : Extensible
+	{
+		public long playerID;
+	}
+	public partial class InviteFriendResult : Extensible
+	{
+		public string message;
+	}
 	public partial class JoinChat : Extensible
 	{
 		public partial class Result : Extensible { }
@@ -244,6 +280,7 @@ namespace network
 	public partial class LeaveRoomResult : Extensible { }
 	public partial class LikePlayer : Extensible
 	{
+		public long playerID;
 		public partial class Result : Extensible { }
 	}
 	public partial class Login : Extensible { }
@@ -255,8 +292,15 @@ namespace network
 	public partial class MakePublic : Extensible { }
 	public partial class MapObjectDetouched : Extensible { }
 	public partial class MapObjectTouched : Extensible { }
-	public partial class MessageFriend : Extensible { }
-	public partial class MessageFriendResult : Extensible { }
+	public partial class MessageFriend : Extensible
+	{
+		public long playerID;
+		public string text;
+	}
+	public partial class MessageFriendResult : Extensible
+	{
+		public string message;
+	}
 	public partial class MoveTile : Extensible
 	{
 		public partial class Result : Extensible { }
@@ -583,7 +627,10 @@ namespace network
 	public partial class Ping : Extensible { }
 	public partial class PlayerJoined : Extensible { }
 	public partial class PlayerLeft : Extensible { }
-	public partial class PlayerUpdated : Extensible { }
+	public partial class PlayerUpdated : Extensible
+	{
+		public TPlayer player;
+	}
 	public partial class PlayMoralEducation : Extensible { }
 	public partial class PostFarmGuestbook : Extensible
 	{
@@ -607,21 +654,40 @@ namespace network
 		public partial class Result : Extensible { }
 	}
 	public partial class RefreshBottomBar : Extensible { }
-	public partial class RemoveFriend : Extensible { }
-	public partial class RemoveFriendResult : Extensible { }
+	public partial class RemoveFriend : Extensible
+	{
+		public long playerID;
+	}
+	public partial class RemoveFriendResult : Extensible
+	{
+		public int status;
+		public string message;
+	}
 	public partial class RepairStateUpdated : Extensible { }
 	public partial class RequestSelectionOptionalItem : Extensible { }
 	public partial class RoomPlayerUpdated : Extensible { }
 	public partial class RoomStateChanged : Extensible { }
-	public partial class RoomUpdated : Extensible { }
+	public partial class RoomUpdated : Extensible
+	{
+		public TRoom room;
+	}
 	public partial class Say : Extensible { }
-	public partial class SearchPlayer : Extensible { }
-	public partial class SearchPlayerResult : Extensible { }
+	public partial class SearchPlayer : Extensible
+	{
+		public string keyword;
+	}
+	public partial class SearchPlayerResult : Extensible
+	{
+		public readonly List<TPlayer> players = new List<TPlayer>();
+	}
 	public partial class SellItem : Extensible
 	{
 		public partial class Result : Extensible { }
 	}
-	public partial class SendCenterLabel : Extensible { }
+	public partial class SendCenterLabel : Extensible
+	{
+		public string text;
+	}
 	public partial class SetClanRole : Extensible { }
 	public partial class SetClanRoleResult : Extensible { }
 	public partial class SetMainEdge : Extensible
@@ -663,7 +729,11 @@ namespace network
 	public partial class TChatUser : Extensible { }
 	public partial class TClan : Extensible { }
 	public partial class TClanFeature : Extensible { }
-	public partial class TCube : Extensible { }
+	public partial class TCube : Extensible
+	{
+		public long itemID;
+		public long endedAt;
+	}
 	public partial class TEdge : Extensible { }
 	public partial class Test : Extensible { }
 	public partial class TEvent : Extensible { }
@@ -673,7 +743,11 @@ namespace network
 	public partial class TFieldLayer : Extensible { }
 	public partial class TGuestbook : Extensible { }
 	public partial class TIceServer : Extensible { }
-	public partial class TItem : Extensible { }
+	public partial class TItem : Extensible
+	{
+		public long dataID;
+		public int count;
+	}
 	public partial class TMail : Extensible { }
 	public partial class TMapObject : Extensible { }
 	public partial class Toast : Extensible { }
@@ -691,6 +765,7 @@ namespace network
 	}
 	public partial class ToggleFollowing : Extensible
 	{
+		public bool enabled;
 		public partial class Result : Extensible { }
 	}
 	public partial class TogglePush : Extensible
@@ -702,13 +777,40 @@ namespace network
 		public partial class Result : Extensible { }
 	}
 	public partial class TPetStat : Extensible { }
-	public partial class TPlayer : Extensible { }
+	public partial class TPlayer : Extensible
+	{
+		public long id;
+		public TPlayerPublic @public;
+		public TPlayerPrivate @private;
+		public TPlayerFriend friend;
+		public TPlayerGame game;
+	}
 	public partial class TPlayerClan : Extensible { }
 	public partial class TPlayerDetails : Extensible { }
-	public partial class TPlayerFriend : Extensible { }
-	public partial class TPlayerGame : Extensible { }
-	public partial class TPlayerPrivate : Extensible { }
-	public partial class TPlayerPublic : Extensible { }
+	public partial class TPlayerFriend : Extensible
+	{
+		public string statusText;
+		public bool bothFriend;
+	}
+	public partial class TPlayerGame : Extensible
+	{
+		public int slot;
+		public bool dead;
+		public int extPoints;
+	}
+	public partial class TPlayerPrivate : Extensible
+	{
+		public long gameMoney;
+		public long cashMoney;
+	}
+	public partial class TPlayerPublic : Extensible
+	{
+		public string name;
+		public int level;
+		public uint nameColor;
+		public string clanName;
+		public uint clanNameColor;
+	}
 	public partial class TPlayerStats : Extensible { }
 	public partial class TrackAppInstalls : Extensible
 	{
@@ -716,10 +818,26 @@ namespace network
 	}
 	public partial class TrackScene : Extensible { }
 	public partial class TReplayMetaInfo : Extensible { }
-	public partial class TRoom : Extensible { }
+	public partial class TRoom : Extensible
+	{
+		public int mode;
+		public readonly List<TPlayer> players = new List<TPlayer>();
+		public string winText;
+		public TRoomTeamResult teamResult;
+	}
 	public partial class TRoomStub : Extensible { }
-	public partial class TRoomTeamResult : Extensible { }
-	public partial class TRoomTeamResultRow : Extensible { }
+	public partial class TRoomTeamResult : Extensible
+	{
+		public readonly List<TRoomTeamResultRow> teams = new List<TRoomTeamResultRow>();
+	}
+	public partial class TRoomTeamResultRow : Extensible
+	{
+		public int rank;
+		public string name;
+		public int score;
+		public int revive;
+		public bool isMine;
+	}
 	public partial class TryUntangle : Extensible { }
 	public partial class TServer : Extensible { }
 	public partial class TSkill : Extensible
