@@ -1,0 +1,12 @@
+/// <summary>
+/// The tags that resource data may carry; text that matches none becomes UNKNOWN.
+/// </summary>
+public enum Tag
+{
+    UNKNOWN,
+    AVATAR,
+    UNIT,
+    CUBE,
+    MEGAPHONE,
+    LIMITED,
+}
