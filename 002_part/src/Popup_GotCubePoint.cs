@@ -32,7 +32,7 @@ public class Popup_GotCubePoint : UIPopup {
         if (untilAt > 0)
         {
             txtSliderDesc.text = LocalizerUtility.L("Popup_GotCubePoint_WaitUntilAt",
-                Utility.BeautyTime((int)((untilAt - Utility.GetTime()) / 60)));
+                Utility.BeautyTime((int)(untilAt - Utility.GetTime())));
         }
         else txtSliderDesc.text = LocalizerUtility.L("Popup_GotCubePoint_Desc", newPoint - oldPoint);
 
