@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using UnityEngine;
@@ -38,6 +39,24 @@ public abstract class GameTest : IDisposable
 		while (!condition() && clock.Elapsed.TotalSeconds < 5)
 			Frames(1f / 60f);
 		Assert.True(condition(), "condition not reached");
+	}
+
+	/// <summary>An open popup that keeps every event the manager dispatches.</summary>
+	protected class EventLog : UIPopup
+	{
+		public readonly List<GameEvent> seen = new List<GameEvent>();
+
+		public override void HandleEvent(GameEvent e)
+		{
+			seen.Add(e);
+		}
+	}
+
+	protected static EventLog Listen()
+	{
+		var log = new GameObject("Log").AddComponent<EventLog>();
+		MyGameManager.Get().popups.Add(log);
+		return log;
 	}
 
 	protected static T Open<T>() where T : UIPopup

@@ -265,16 +265,6 @@ public class KeySettingsPopupTests : GameTest
 {
 	public KeySettingsPopupTests() : base("Scene_Game") { }
 
-	class EventLog : UIPopup
-	{
-		public readonly List<GameEventType> seen = new List<GameEventType>();
-
-		public override void HandleEvent(GameEvent e)
-		{
-			seen.Add(e.type);
-		}
-	}
-
 	/// <summary>Opens the popup with 100x100 buttons A at (0,0) and B at (200,0) under a parent at (100,50), then runs its Start.</summary>
 	static Popup_KeySettings ShowWithKeys()
 	{
@@ -325,14 +315,13 @@ public class KeySettingsPopupTests : GameTest
 	[Fact]
 	public void OkSavesThePositionsAndTellsTheGame()
 	{
-		var log = new GameObject("Log").AddComponent<EventLog>();
-		MyGameManager.Get().popups.Add(log);
+		var log = Listen();
 		var popup = ShowWithKeys();
 		Mouse(100, 50, true);
 		Mouse(160, 80, true);
 		Mouse(160, 80, false);
 		popup.OnOK();
-		Assert.Contains(GameEventType.KEY_SETTINGS_CHANGED, log.seen);
+		Assert.Contains(log.seen, e => e.type == GameEventType.KEY_SETTINGS_CHANGED);
 		Assert.Equal(new[] { 60f, 30f, 1f, 200f }, new[] { "KeyX_A", "KeyY_A", "KeyScale_A", "KeyX_B" }.Select(k => PlayerPrefs.GetFloat(k, -1)).ToArray());
 		var again = ShowWithKeys();
 		Assert.Equal(new Vector2(60, 30), again.buttons[0].anchoredPosition);
