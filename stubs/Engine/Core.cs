@@ -14,7 +14,6 @@ public class Object
 	internal bool _destroyed;
 
 	public virtual string name { get => _name; set => _name = value ?? ""; }
-	public int GetInstanceID() => _id;
 	public override string ToString() => name;
 	public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && _destroyed);
 	public override int GetHashCode() => _id;
@@ -35,8 +34,6 @@ public class Object
 		return o;
 	}
 
-	public static Object Instantiate(Object original) => Life.Instantiate(original, null);
-	public static Object Instantiate(Object original, Transform parent) => Life.Instantiate(original, parent);
 	public static T Instantiate<T>(T original) where T : Object => (T)Life.Instantiate(original, null);
 	public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Life.Instantiate(original, parent);
 
@@ -117,9 +114,6 @@ public sealed class GameObject : Object
 		return list.ToArray();
 	}
 
-	public T GetComponentInChildren<T>(bool includeInactive = false) =>
-		GetComponentsInChildren<T>(includeInactive) is var all && all.Length > 0 ? all[0] : default;
-
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 	{
 		var list = new List<T>();
@@ -146,9 +140,6 @@ public sealed class GameObject : Object
 
 	public Component AddComponent(Type type)
 	{
-		foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-			foreach (var needed in r.types)
-				if (needed != null && Find(needed) == null) AddComponent(needed);
 		var c = AddRaw(type);
 		if (activeInHierarchy) Life.Wake(c);
 		return c;
@@ -184,10 +175,7 @@ public class Component : Object
 	}
 
 	public T GetComponent<T>() => _go.GetComponent<T>();
-	public Component GetComponent(Type type) => _go.GetComponent(type);
 	public T GetComponentInParent<T>() => _go.GetComponentInParent<T>();
-	public T GetComponentInChildren<T>(bool includeInactive = false) => _go.GetComponentInChildren<T>(includeInactive);
-	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _go.GetComponentsInChildren<T>(includeInactive);
 }
 
 public class Behaviour : Component
@@ -206,14 +194,10 @@ public class Behaviour : Component
 public class MonoBehaviour : Behaviour
 {
 	public Coroutine StartCoroutine(IEnumerator routine) => Life.StartCoroutine(this, routine);
-	public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
-	public void StopCoroutine(IEnumerator routine) => Life.StopCoroutines(this, routine);
 	public void StopAllCoroutines() => Life.StopCoroutines(this, null);
 }
 
-public class YieldInstruction { }
-
-public sealed class Coroutine : YieldInstruction
+public sealed class Coroutine
 {
 	internal MonoBehaviour owner;
 	internal IEnumerator routine;
@@ -224,13 +208,13 @@ public sealed class Coroutine : YieldInstruction
 	internal bool done;
 }
 
-public sealed class WaitForSeconds : YieldInstruction
+public sealed class WaitForSeconds
 {
 	internal readonly float seconds;
 	public WaitForSeconds(float seconds) { this.seconds = seconds; }
 }
 
-public sealed class WaitForEndOfFrame : YieldInstruction { }
+public sealed class WaitForEndOfFrame { }
 
 public class Transform : Component, IEnumerable
 {
@@ -274,9 +258,6 @@ public class Transform : Component, IEnumerable
 		Life.ActivityChanged(go, was);
 	}
 
-	public int childCount => _children.Count;
-	public Transform GetChild(int index) => _children[index];
-
 	public Transform Find(string n)
 	{
 		var cur = this;
@@ -294,9 +275,6 @@ public class Transform : Component, IEnumerable
 		}
 		return cur;
 	}
-
-	public int GetSiblingIndex() =>
-		_parent != null ? _parent._children.IndexOf(this) : Life.Roots.IndexOf(gameObject);
 
 	public void SetSiblingIndex(int index)
 	{
@@ -326,5 +304,4 @@ public class RectTransform : Transform
 
 	public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 	public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-	public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
 }

@@ -3,10 +3,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
 using DG.Tweening;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -14,13 +12,9 @@ namespace UnityEngine;
 
 public static class Time
 {
-	static readonly Stopwatch s_clock = Stopwatch.StartNew();
 	internal static double s_time;
 
 	public static float deltaTime { get; private set; }
-	public static float unscaledDeltaTime => deltaTime;
-	public static float time => (float)s_time;
-	public static float realtimeSinceStartup => (float)s_clock.Elapsed.TotalSeconds;
 	public static int frameCount { get; private set; }
 
 	internal static void Advance(float dt) { frameCount++; deltaTime = dt; s_time += dt; }
@@ -53,66 +47,46 @@ public static class EngineHost
 		Input.EndFrame();
 	}
 
-	/// <summary>Ticks until that much game time has passed.</summary>
-	public static void Run(float seconds, float step = 1f / 60f)
-	{
-		double end = Time.s_time + seconds;
-		while (Time.s_time < end - 1e-6) Tick(step);
-	}
-
-	/// <summary>A tap: the object's enabled, interactable Button is clicked, its Toggle flipped and its
-	/// IPointerClickHandlers called. Returns whether anything took the tap.</summary>
+	/// <summary>A tap: the object's enabled Button is clicked and its Toggle flipped.
+	/// Returns whether anything took the tap.</summary>
 	public static bool Click(GameObject target)
 	{
 		if (!Usable(target)) return false;
 		bool took = false;
 		try
 		{
-			if (target.Find(typeof(Button)) is Button button && button.isActiveAndEnabled && button.interactable)
+			if (target.Find(typeof(Button)) is Button button && button.isActiveAndEnabled)
 			{
 				took = true;
 				button.onClick.Invoke();
 			}
-			if (target.Find(typeof(Toggle)) is Toggle toggle && toggle.isActiveAndEnabled && toggle.interactable)
+			if (target.Find(typeof(Toggle)) is Toggle toggle && toggle.isActiveAndEnabled)
 			{
 				took = true;
 				toggle.isOn = !toggle.isOn;
 			}
-			foreach (var h in target.GetComponents<IPointerClickHandler>())
-				if (!(h is Behaviour b) || b.isActiveAndEnabled)
-				{
-					took = true;
-					h.OnPointerClick(new PointerEventData { position = Input.mousePosition });
-				}
 		}
 		catch (Exception e) { Debug.LogException(e); }
 		return took;
 	}
 
-	public static bool Click(Component target) => target && Click(target.gameObject);
-
 	/// <summary>Types into the object's InputField: the text, cut to its characterLimit, replaces the
-	/// field's, then onEndEdit fires. Returns false when there is no usable field.</summary>
+	/// field's. Returns false when there is no usable field.</summary>
 	public static bool TypeText(GameObject target, string text)
 	{
-		if (!Usable(target) || !(target.Find(typeof(InputField)) is InputField field) || !field.isActiveAndEnabled || !field.interactable)
+		if (!Usable(target) || !(target.Find(typeof(InputField)) is InputField field) || !field.isActiveAndEnabled)
 			return false;
 		text = text ?? "";
 		if (field.characterLimit > 0 && text.Length > field.characterLimit) text = text.Substring(0, field.characterLimit);
-		try
-		{
-			field.text = text;
-			field.onEndEdit.Invoke(field.text);
-		}
-		catch (Exception e) { Debug.LogException(e); }
+		field.text = text;
 		return true;
 	}
 
 	public static bool TypeText(Component target, string text) => target && TypeText(target.gameObject, text);
 
 	public static void SetMouse(Vector2 position, bool pressed) => Input.SetMouse(position, pressed);
-	public static void SetTouches(params Touch[] touches) => Input.SetTouches(touches);
 	public static void PressKey(KeyCode key) => Input.PressKey(key);
+	public static void SetTouches(params Touch[] touches) => Input.SetTouches(touches);
 
 	/// <summary>Destroys every object; clears PlayerPrefs, tweens, coroutines, input, time and loaded assets.</summary>
 	public static void Reset()
@@ -127,14 +101,8 @@ public static class EngineHost
 		SceneManager.Reset();
 	}
 
-	// Active, and no CanvasGroup above it turns interaction off.
-	static bool Usable(GameObject go)
-	{
-		if (!go || !go.activeInHierarchy) return false;
-		for (Transform t = go.transform; t != null; t = t._parent)
-			if (t.gameObject.Find(typeof(CanvasGroup)) is CanvasGroup g && !g.interactable) return false;
-		return true;
-	}
+	// Alive and active in the hierarchy.
+	static bool Usable(GameObject go) => go && go.activeInHierarchy;
 }
 
 internal static class Life
@@ -407,8 +375,8 @@ internal static class Life
 		return go;
 	}
 
-	// Copies what Unity would serialize: the engine's own fields, and the script's public or
-	// [SerializeField] fields that are not [NonSerialized]; references into the cloned hierarchy
+	// Copies what Unity would serialize: the engine's own fields, and the script's public
+	// fields that are not [NonSerialized]; references into the cloned hierarchy
 	// (also inside arrays and lists) point at the clones.
 	static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 	{
@@ -416,7 +384,7 @@ internal static class Life
 			foreach (var f in t.GetFields(Fields))
 			{
 				if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-				if (t.Assembly != s_engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+				if (t.Assembly != s_engine && !f.IsPublic) continue;
 				var value = f.GetValue(from);
 				if (!typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) f.SetValue(to, Remap(value, map));
 				// Listeners added at run time are not copied: the clone keeps its own event.
@@ -438,13 +406,5 @@ internal static class Life
 		var list = (IList)Activator.CreateInstance(type);
 		foreach (var item in (IList)value) list.Add(Remap(item, map));
 		return list;
-	}
-
-	internal static T FirstActive<T>() where T : Behaviour
-	{
-		foreach (var root in Roots)
-			foreach (var c in root.GetComponentsInChildren<T>())
-				if (c.enabled) return c;
-		return null;
 	}
 }

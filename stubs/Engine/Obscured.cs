@@ -5,21 +5,17 @@ using System;
 namespace CodeStage.AntiCheat.ObscuredTypes;
 
 [Serializable]
-public struct ObscuredLong : IEquatable<ObscuredLong>, IComparable<ObscuredLong>
+public struct ObscuredLong : IEquatable<ObscuredLong>
 {
 	readonly long _value;
 	ObscuredLong(long value) { _value = value; }
 
 	public static implicit operator ObscuredLong(long value) => new ObscuredLong(value);
 	public static implicit operator long(ObscuredLong value) => value._value;
-	public static bool operator ==(ObscuredLong a, ObscuredLong b) => a._value == b._value;
-	public static bool operator !=(ObscuredLong a, ObscuredLong b) => a._value != b._value;
 
 	public bool Equals(ObscuredLong other) => _value == other._value;
 	public override bool Equals(object obj) => obj is ObscuredLong o ? Equals(o) : obj is long l && l == _value;
 	public override int GetHashCode() => _value.GetHashCode();
-	public int CompareTo(ObscuredLong other) => _value.CompareTo(other._value);
 	public override string ToString() => _value.ToString();
-	public string ToString(string format) => _value.ToString(format);
 }
 

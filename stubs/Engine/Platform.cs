@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine so the game scripts can run without it:
-// input state set by the host, PlayerPrefs in memory, application and screen facts, screenshots,
-// cameras, canvases, audio sources that only record what they play, and the script attributes.
+// input state set by the host, PlayerPrefs in memory, the application's data folder, screenshots,
+// cameras, canvases, and audio sources that only record what they play.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +17,6 @@ public enum KeyCode
 
 public struct Touch
 {
-	public int fingerId { get; set; }
 	public Vector2 position { get; set; }
 	public Vector2 deltaPosition { get; set; }
 }
@@ -25,38 +24,34 @@ public struct Touch
 /// <summary>Read by the scripts; the host (EngineHost) sets it.</summary>
 public static class Input
 {
-	static bool s_held, s_down, s_up;
-	static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>(), s_keysHeld = new HashSet<KeyCode>();
+	static bool s_held, s_down;
+	static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
 	static Touch[] s_touches = new Touch[0];
 
 	public static Vector3 mousePosition { get; private set; }
 	public static bool GetMouseButtonDown(int button) => button == 0 && s_down;
 	public static bool GetMouseButton(int button) => button == 0 && s_held;
-	public static bool GetMouseButtonUp(int button) => button == 0 && s_up;
 	public static int touchCount => s_touches.Length;
 	public static Touch GetTouch(int index) => s_touches[index];
 	public static bool GetKeyDown(KeyCode key) => s_keysDown.Contains(key) || (key == KeyCode.Mouse0 && s_down);
-	public static bool GetKey(KeyCode key) => s_keysHeld.Contains(key) || (key == KeyCode.Mouse0 && s_held);
 
 	internal static void SetMouse(Vector2 position, bool pressed)
 	{
 		mousePosition = position;
 		if (pressed && !s_held) s_down = true;
-		if (!pressed && s_held) s_up = true;
 		s_held = pressed;
 	}
 
-	internal static void SetTouches(Touch[] touches) => s_touches = touches ?? new Touch[0];
-
-	internal static void PressKey(KeyCode key) { s_keysDown.Add(key); s_keysHeld.Add(key); }
-	internal static void EndFrame() { s_down = s_up = false; s_keysDown.Clear(); s_keysHeld.Clear(); }
+	internal static void PressKey(KeyCode key) => s_keysDown.Add(key);
+	internal static void SetTouches(Touch[] touches) => s_touches = touches;
+	internal static void EndFrame() { s_down = false; s_keysDown.Clear(); }
 
 	internal static void Reset()
 	{
 		EndFrame();
 		s_held = false;
-		mousePosition = Vector3.zero;
 		s_touches = new Touch[0];
+		mousePosition = Vector3.zero;
 	}
 }
 
@@ -66,10 +61,8 @@ public static class PlayerPrefs
 
 	public static int GetInt(string key, int defaultValue = 0) => s_values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 	public static float GetFloat(string key, float defaultValue = 0f) => s_values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-	public static string GetString(string key, string defaultValue = "") => s_values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 	public static void SetInt(string key, int value) => s_values[key] = value;
 	public static void SetFloat(string key, float value) => s_values[key] = value;
-	public static void SetString(string key, string value) => s_values[key] = value ?? "";
 	public static bool HasKey(string key) => s_values.ContainsKey(key);
 	public static void DeleteKey(string key) => s_values.Remove(key);
 	public static void DeleteAll() => s_values.Clear();
@@ -81,15 +74,6 @@ public static class Application
 	static readonly string s_dataPath = Path.Combine(Path.GetTempPath(), "Engine", "PersistentData");
 
 	public static string persistentDataPath => Directory.CreateDirectory(s_dataPath).FullName;
-
-	public static bool isPlaying => true;
-	public static void Quit() { }
-}
-
-public static class Screen
-{
-	public static int width => 1280;
-	public static int height => 720;
 }
 
 public static class ScreenCapture
@@ -107,11 +91,7 @@ public static class ScreenCapture
 	}
 }
 
-public class Camera : Behaviour
-{
-	/// <summary>The first enabled camera in the scene, or null.</summary>
-	public static Camera main => Life.FirstActive<Camera>();
-}
+public class Camera : Behaviour { }
 
 public class Canvas : Behaviour
 {
@@ -121,8 +101,6 @@ public class Canvas : Behaviour
 public class CanvasGroup : Component
 {
 	public float alpha { get; set; } = 1f;
-	public bool interactable { get; set; } = true;
-	public bool blocksRaycasts { get; set; } = true;
 }
 
 public static class RectTransformUtility
@@ -152,9 +130,7 @@ public static class RectTransformUtility
 public class AudioSource : Behaviour
 {
 	public AudioClip clip { get; set; }
-	public float volume { get; set; } = 1f;
 	public bool loop { get; set; }
-	public bool mute { get; set; }
 	public bool isPlaying { get; private set; }
 	[NonSerialized] public AudioClip lastPlayed;
 	[NonSerialized] public int playCount;
@@ -175,21 +151,4 @@ public class AudioSource : Behaviour
 		lastPlayed = clip;
 		playCount++;
 	}
-}
-
-[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-[AttributeUsage(AttributeTargets.Field)]
-public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-
-/// <summary>AddComponent adds the listed components first when the object lacks them.</summary>
-[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-public sealed class RequireComponent : Attribute
-{
-	public readonly Type[] types;
-	public RequireComponent(params Type[] types) { this.types = types ?? new Type[0]; }
 }

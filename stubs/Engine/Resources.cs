@@ -18,16 +18,12 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public TextAsset() : this("") { }
-		public TextAsset(string text) { this.text = text ?? ""; bytes = Encoding.UTF8.GetBytes(this.text); }
 		internal TextAsset(byte[] bytes)
 		{
-			this.bytes = bytes;
 			using (var reader = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, true)) text = reader.ReadToEnd();
 		}
 
 		public string text { get; }
-		public byte[] bytes { get; }
 	}
 
 	public static class Resources
@@ -99,7 +95,7 @@ namespace UnityEngine
 			{
 				foreach (var f in t.GetFields(flags))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true))) continue;
+					if (f.IsInitOnly || f.IsNotSerialized || !f.IsPublic) continue;
 					if (f.GetValue(c) != null) continue;
 					var ft = f.FieldType;
 					if (ft.IsArray && ft.GetArrayRank() == 1)

@@ -6,7 +6,6 @@ using UnityEngine;
 
 namespace DG.Tweening;
 
-public delegate T DOGetter<out T>();
 public delegate void DOSetter<in T>(T pNewValue);
 public delegate void TweenCallback();
 
@@ -19,8 +18,6 @@ public class Tween
 	internal TweenCallback onComplete;
 
 	public object target { get; internal set; }
-
-	public bool IsActive() => !dead;
 
 	/// <summary>Stops the tween; with complete it first jumps to the end and fires OnComplete.</summary>
 	public void Kill(bool complete = false)
