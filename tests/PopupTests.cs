@@ -313,6 +313,25 @@ public class KeySettingsPopupTests : GameTest
 	}
 
 	[Fact]
+	public void PinchingScalesTheSelectedButtonWithoutMovingIt()
+	{
+		var popup = ShowWithKeys();
+		Mouse(100, 50, true);
+		// The fingers spread from 60 to 100 pixels apart: 40 pixels add 1.0 to the scale.
+		EngineHost.SetTouches(new Touch { position = new Vector2(100, 0), deltaPosition = new Vector2(20, 0) },
+			new Touch { position = new Vector2(0, 0), deltaPosition = new Vector2(-20, 0) });
+		Mouse(160, 80, true);
+		Assert.Equal(2f, popup.buttons[0].localScale.x, 3);
+		Assert.Equal(new Vector2(0, 0), popup.buttons[0].anchoredPosition);
+
+		// Pinching far in stops at half size.
+		EngineHost.SetTouches(new Touch { position = new Vector2(10, 0), deltaPosition = new Vector2(-200, 0) },
+			new Touch { position = new Vector2(0, 0) });
+		Mouse(160, 80, true);
+		Assert.Equal(0.5f, popup.buttons[0].localScale.y, 3);
+	}
+
+	[Fact]
 	public void OkSavesThePositionsAndTellsTheGame()
 	{
 		var log = Listen();
