@@ -94,7 +94,9 @@ public class GameResultPopupTests : RoomPopupTests
 		var popup = Show(0, Player(1, "Hero", 0));
 		var before = Directory.GetFiles(Application.persistentDataPath, "snapshot_*.png");
 		popup.OnShareFacebook();
+		Assert.False(Scene_Game.Get().imgGameLogo.gameObject.activeSelf);
 		Until(() => MyGameManager.Get().panelToast.activeSelf);
+		Assert.True(Scene_Game.Get().imgGameLogo.gameObject.activeSelf);
 		Assert.Equal("Screenshot saved", MyGameManager.Get().txtToast.text);
 		Assert.NotEmpty(Directory.GetFiles(Application.persistentDataPath, "snapshot_*.png").Except(before));
 	}

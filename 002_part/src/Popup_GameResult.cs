@@ -110,7 +110,7 @@ public class Popup_GameResult : UIPopup {
 	{
 		Utility.SetActive(Scene_Game.Get().imgGameLogo, false);
 		Scene_Game.Get().snapShot.CaptureAndSaveToAlbum((string path)=>{
-			Utility.SetActive(Scene_Game.Get().imgGameLogo, false);
+			Utility.SetActive(Scene_Game.Get().imgGameLogo, true);
 			if(!string.IsNullOrEmpty(path)) {
 				MyGameManager.Get().ShowToast(LocalizerUtility.L("Toast_Screenshot_Taken"));
 				PlatformManager.SharePhoto(LocalizerUtility.L("FBShare_Name"), LocalizerUtility.L("FBShare_Desc"), path);

@@ -48,7 +48,7 @@ public class Popup_GameResultTeam : UIPopup {
     {
         Utility.SetActive(Scene_Game.Get().imgGameLogo, false);
         Scene_Game.Get().snapShot.CaptureAndSaveToAlbum((string path) => {
-            Utility.SetActive(Scene_Game.Get().imgGameLogo, false);
+            Utility.SetActive(Scene_Game.Get().imgGameLogo, true);
             if (!string.IsNullOrEmpty(path))
             {
                 MyGameManager.Get().ShowToast(LocalizerUtility.L("Toast_Screenshot_Taken"));
