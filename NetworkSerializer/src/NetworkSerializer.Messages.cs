@@ -56,9 +56,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TPlayer();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TPlayer();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -100,9 +99,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TPlayer();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TPlayer();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -141,9 +139,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TPlayerPublic();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TPlayerPublic();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -179,9 +176,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TPlayerPublic();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TPlayerPublic();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -208,9 +204,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TPlayerPrivate();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TPlayerPrivate();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -227,9 +222,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TPlayerPrivate();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TPlayerPrivate();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -256,9 +250,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TPlayerFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TPlayerFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -280,9 +273,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TPlayerFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TPlayerFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -313,9 +305,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TPlayerGame();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TPlayerGame();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -335,9 +326,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TPlayerGame();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TPlayerGame();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -377,9 +367,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TRoom();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TRoom();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -419,9 +408,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TRoom();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TRoom();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -447,9 +435,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TRoomTeamResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TRoomTeamResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -471,9 +458,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TRoomTeamResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TRoomTeamResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -512,9 +498,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TRoomTeamResultRow();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TRoomTeamResultRow();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -545,9 +530,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TRoomTeamResultRow();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TRoomTeamResultRow();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -566,17 +550,15 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.GetFriends();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.GetFriends();
+				ProtoReader.NoteObject(instance, source);
 			}
 			source.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.GetFriends();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.GetFriends();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -613,9 +595,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.GetFriendsResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.GetFriendsResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -651,9 +632,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.GetFriendsResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.GetFriendsResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -680,9 +660,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.AddFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.AddFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -704,9 +683,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.AddFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.AddFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -733,9 +711,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.AddFriendResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.AddFriendResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -757,9 +734,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.AddFriendResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.AddFriendResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -782,9 +758,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.RemoveFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.RemoveFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -798,9 +773,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.RemoveFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.RemoveFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -827,9 +801,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.RemoveFriendResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.RemoveFriendResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -851,9 +824,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.RemoveFriendResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.RemoveFriendResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -876,9 +848,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.FollowFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.FollowFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -892,9 +863,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.FollowFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.FollowFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -917,9 +887,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.FollowFriendResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.FollowFriendResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -938,9 +907,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.FollowFriendResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.FollowFriendResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -963,9 +931,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.InviteFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.InviteFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -979,9 +946,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.InviteFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.InviteFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1004,9 +970,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.InviteFriendResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.InviteFriendResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1025,9 +990,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.InviteFriendResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.InviteFriendResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1054,9 +1018,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.MessageFriend();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.MessageFriend();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1078,9 +1041,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.MessageFriend();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.MessageFriend();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1103,9 +1065,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.MessageFriendResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.MessageFriendResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1124,9 +1085,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.MessageFriendResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.MessageFriendResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1149,9 +1109,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.SearchPlayer();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.SearchPlayer();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1170,9 +1129,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.SearchPlayer();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.SearchPlayer();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1198,9 +1156,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.SearchPlayerResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.SearchPlayerResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1222,9 +1179,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.SearchPlayerResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.SearchPlayerResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1247,9 +1203,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.ToggleFollowing();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.ToggleFollowing();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1263,9 +1218,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.ToggleFollowing();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.ToggleFollowing();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1288,9 +1242,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.LikePlayer();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.LikePlayer();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1304,9 +1257,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.LikePlayer();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.LikePlayer();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1325,17 +1277,15 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.GetMatchedPlayerCount();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.GetMatchedPlayerCount();
+				ProtoReader.NoteObject(instance, source);
 			}
 			source.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.GetMatchedPlayerCount();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.GetMatchedPlayerCount();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1358,9 +1308,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.GetMatchedPlayerCount.Result();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.GetMatchedPlayerCount.Result();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1374,9 +1323,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.GetMatchedPlayerCount.Result();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.GetMatchedPlayerCount.Result();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1395,17 +1343,15 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.UpdatePlayer();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.UpdatePlayer();
+				ProtoReader.NoteObject(instance, source);
 			}
 			source.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.UpdatePlayer();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.UpdatePlayer();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1430,9 +1376,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.PlayerUpdated();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.PlayerUpdated();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1450,9 +1395,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.PlayerUpdated();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.PlayerUpdated();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1477,9 +1421,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.RoomUpdated();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.RoomUpdated();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1497,9 +1440,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.RoomUpdated();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.RoomUpdated();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1522,9 +1464,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.SendCenterLabel();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.SendCenterLabel();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1543,9 +1484,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.SendCenterLabel();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.SendCenterLabel();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1572,9 +1512,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.ComposeCubesResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.ComposeCubesResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1596,9 +1535,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.ComposeCubesResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.ComposeCubesResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1617,17 +1555,15 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.BuyMegaphone();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.BuyMegaphone();
+				ProtoReader.NoteObject(instance, source);
 			}
 			source.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.BuyMegaphone();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.BuyMegaphone();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -1654,9 +1590,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.BuyItemResult();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.BuyItemResult();
+				ProtoReader.NoteObject(instance, source);
 			}
 			switch (field)
 			{
@@ -1678,9 +1613,8 @@ public sealed partial class NetworkSerializer : TypeModel
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.BuyItemResult();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.BuyItemResult();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}

@@ -58,17 +58,15 @@ public sealed partial class NetworkSerializer : TypeModel {
 		{
 			if (instance == null)
 			{
-				var instance1 = new network.TBuff();
-				ProtoReader.NoteObject(instance1, source);
-				instance = instance1;
+				instance = new network.TBuff();
+				ProtoReader.NoteObject(instance, source);
 			}
 			source.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TBuff();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TBuff();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -95,9 +93,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 					// field is assigned.
 					if (instance == null)
 					{
-						var instance1 = new network.TSkill();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TSkill();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dataID = source.ReadInt64();
 					break;
@@ -106,9 +103,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TSkill();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TSkill();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.count = source.ReadInt32();
 					break;
@@ -117,9 +113,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TSkill();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TSkill();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.cooltimeAt = source.ReadInt64();
 					break;
@@ -131,9 +126,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TSkill();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TSkill();
+						ProtoReader.NoteObject(instance, source);
 					}
 					source.AppendExtensionData(instance);
 					break;
@@ -144,9 +138,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 		// return a fresh TSkill instead of null, so callers always get a non-null result.
 		if (instance == null)
 		{
-			var instance1 = new network.TSkill();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TSkill();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -196,9 +189,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TStat();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TStat();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.job = source.ReadInt32();
 					break;
@@ -207,9 +199,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TStat();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TStat();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.wins = source.ReadInt32();
 					break;
@@ -218,9 +209,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TStat();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TStat();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.loses = source.ReadInt32();
 					break;
@@ -229,9 +219,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TStat();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TStat();
+						ProtoReader.NoteObject(instance, source);
 					}
 					source.AppendExtensionData(instance);
 					break;
@@ -240,9 +229,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TStat();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TStat();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -301,16 +289,14 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
-					var tile = instance;
 					// The string is assigned only when ReadString yields a value, so a null result
 					// leaves the current id untouched instead of clearing it.
 					var value = source.ReadString();
 					if (value != null) {
-						tile.id = value;
+						instance.id = value;
 					}
 					break;
 				}
@@ -318,9 +304,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dataID = source.ReadInt32();
 					break;
@@ -329,9 +314,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.state = source.ReadInt32();
 					break;
@@ -340,9 +324,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.startAt = source.ReadUInt32();
 					break;
@@ -351,9 +334,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.completeAt = source.ReadUInt32();
 					break;
@@ -362,9 +344,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.count = source.ReadInt32();
 					break;
@@ -373,9 +354,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TTile();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TTile();
+						ProtoReader.NoteObject(instance, source);
 					}
 					source.AppendExtensionData(instance);
 					break;
@@ -384,9 +364,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 		}
 		if (instance == null)
 		{
-			var instance1 = new network.TTile();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TTile();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
@@ -538,18 +517,15 @@ public sealed partial class NetworkSerializer : TypeModel {
 		// comes from the Write overload for the buff's type. Nothing is written for a null or an
 		// empty list, so a receiver sees both the same way.
 		if (instance.buffs != null) {
-			var buffList = instance.buffs;
-			if (buffList != null) {
-				foreach (var i in buffList)
-				{
-					ProtoWriter.WriteFieldHeader(42, WireType.String, dest);
-					// StartSubItem and EndSubItem surround the nested Write so the length prefix
-					// covers exactly the element's fields. The token returned here must be passed
-					// to the matching EndSubItem.
-					var sub = ProtoWriter.StartSubItem(i, dest);
-					Write(i, dest);
-					ProtoWriter.EndSubItem(sub, dest);
-				}
+			foreach (var i in instance.buffs)
+			{
+				ProtoWriter.WriteFieldHeader(42, WireType.String, dest);
+				// StartSubItem and EndSubItem surround the nested Write so the length prefix
+				// covers exactly the element's fields. The token returned here must be passed
+				// to the matching EndSubItem.
+				var sub = ProtoWriter.StartSubItem(i, dest);
+				Write(i, dest);
+				ProtoWriter.EndSubItem(sub, dest);
 			}
 		}
 		if (instance.equipSkillDataID != default(int)) {
@@ -560,15 +536,12 @@ public sealed partial class NetworkSerializer : TypeModel {
 		// TSkill Write overload. A list of three skills produces three field 44 entries, in list
 		// order.
 		if (instance.equipSkills != null) {
-			var skillList = instance.equipSkills;
-			if (skillList != null) {
-				foreach (var i in skillList)
-				{
-					ProtoWriter.WriteFieldHeader(44, WireType.String, dest);
-					var sub = ProtoWriter.StartSubItem(i, dest);
-					Write(i, dest);
-					ProtoWriter.EndSubItem(sub, dest);
-				}
+			foreach (var i in instance.equipSkills)
+			{
+				ProtoWriter.WriteFieldHeader(44, WireType.String, dest);
+				var sub = ProtoWriter.StartSubItem(i, dest);
+				Write(i, dest);
+				ProtoWriter.EndSubItem(sub, dest);
 			}
 		}
 		if (instance.umbrella) {
@@ -607,9 +580,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.id = source.ReadInt64();
 					break;
@@ -618,9 +590,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.type = source.ReadInt32();
 					break;
@@ -629,9 +600,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.state = source.ReadInt32();
 					break;
@@ -640,14 +610,12 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
-					var unit = instance;
 					var value = source.ReadString();
 					if (value != null) {
-						unit.name = value;
+						instance.name = value;
 					}
 					break;
 				}
@@ -655,9 +623,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.nameColor = source.ReadUInt32();
 					break;
@@ -666,9 +633,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.nameItalic = source.ReadBoolean();
 					break;
@@ -679,9 +645,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.posX = source.ReadSingle();
 					break;
@@ -690,9 +655,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.posY = source.ReadSingle();
 					break;
@@ -701,9 +665,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dirX = source.ReadSingle();
 					break;
@@ -712,9 +675,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dirY = source.ReadSingle();
 					break;
@@ -723,9 +685,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.hp = source.ReadInt32();
 					break;
@@ -734,9 +695,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.maxHP = source.ReadInt32();
 					break;
@@ -745,9 +705,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.level = source.ReadInt32();
 					break;
@@ -756,9 +715,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.teamTag = source.ReadInt32();
 					break;
@@ -767,9 +725,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.moveSpeed = source.ReadInt32();
 					break;
@@ -778,9 +735,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.playerID = source.ReadInt64();
 					break;
@@ -789,9 +745,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.tag = source.ReadInt32();
 					break;
@@ -800,9 +755,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.visibleTag = source.ReadInt32();
 					break;
@@ -811,9 +765,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dataID = source.ReadInt64();
 					break;
@@ -822,9 +775,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.onlyVisibleTo = source.ReadInt64();
 					break;
@@ -833,9 +785,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.dead = source.ReadBoolean();
 					break;
@@ -844,9 +795,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.moveEnabled = source.ReadBoolean();
 					break;
@@ -855,9 +805,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.touchable = source.ReadBoolean();
 					break;
@@ -866,14 +815,12 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
-					var unit = instance;
 					var value = source.ReadString();
 					if (value != null) {
-						unit.clanName = value;
+						instance.clanName = value;
 					}
 					break;
 				}
@@ -881,9 +828,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.clanNameColor = source.ReadUInt32();
 					break;
@@ -892,9 +838,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.nameTagID = source.ReadInt64();
 					break;
@@ -903,9 +848,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.unitTrailID = source.ReadInt64();
 					break;
@@ -914,9 +858,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.unitEffectID = source.ReadInt64();
 					break;
@@ -925,9 +868,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.emblemID = source.ReadInt64();
 					break;
@@ -936,9 +878,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.unitChatBalloonID = source.ReadInt64();
 					break;
@@ -947,9 +888,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.completeAt = source.ReadInt64();
 					break;
@@ -958,9 +898,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.ownerPlayerID = source.ReadInt64();
 					break;
@@ -969,9 +908,8 @@ public sealed partial class NetworkSerializer : TypeModel {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					var list = instance.buffs ?? new List<network.TBuff>();
 					
@@ -999,9 +937,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.equipSkillDataID = source.ReadInt32();
 					break;
@@ -1010,9 +947,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					var list = instance.equipSkills ?? new List<network.TSkill>();
 					
@@ -1038,9 +974,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.umbrella = source.ReadBoolean();
 					break;
@@ -1049,9 +984,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.indicateEnabled = source.ReadBoolean();
 					break;
@@ -1060,9 +994,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.reverseControl = source.ReadBoolean();
 					break;
@@ -1071,9 +1004,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					instance.alwaysShowHP = source.ReadBoolean();
 					break;
@@ -1084,9 +1016,8 @@ do {
 				{
 					if (instance == null)
 					{
-						var instance1 = new network.TUnit();
-						ProtoReader.NoteObject(instance1, source);
-						instance = instance1;
+						instance = new network.TUnit();
+						ProtoReader.NoteObject(instance, source);
 					}
 					source.AppendExtensionData(instance);
 					break;
@@ -1096,9 +1027,8 @@ do {
 		// A unit message with no fields still yields a new TUnit, so the result is never null.
 		if (instance == null)
 		{
-			var instance1 = new network.TUnit();
-			ProtoReader.NoteObject(instance1, source);
-			instance = instance1;
+			instance = new network.TUnit();
+			ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}
