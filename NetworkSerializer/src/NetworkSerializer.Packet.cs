@@ -34,40 +34,36 @@ using System;
             // wire type for the following ReadInt32, ReadInt64 or AppendExtensionData call. It
             // returns 0 once the message or the current sub-message is exhausted, and that ends
             // the loop.
-            int num;
+            int field;
             // Example for a two-field message: header byte 0x08 is field 1 with varint wire type
             // ((1 << 3) | 0), and 0x64 is 100. Header byte 0x10 is field 2 ((2 << 3) | 0), and
-            // 0x07 is 7. The loop runs twice, with num = 1 and then num = 2. The third header read
+            // 0x07 is 7. The loop runs twice, with field = 1 and then field = 2. The third header read
             // returns 0, leaving a packet of kind Ping with id 7.
-            while ((num = source.ReadFieldHeader()) > 0)
+            while ((field = source.ReadFieldHeader()) > 0)
             {
                 // Dispatches on field number only. Each branch must consume its field's payload
                 // before looping, or the next ReadFieldHeader would start in the middle of a
                 // value.
-                switch (num)
+                switch (field)
                 {
                     // Every branch repeats the null check because the wire order is not fixed.
                     // Whichever field comes first, the type, the id or an unknown field, must
                     // create the packet before it can store its value.
                     case 1:
-                        if ((instance == null))
+                        if (instance == null)
                         {
-                            network.Packet network_Packet = new network.Packet();
+                            instance = new network.Packet();
                             // Records the newly built packet with the reader right after
                             // construction and before any field value is applied. The object the
                             // reader tracks and the one this method returns are therefore the
                             // same.
-                            ProtoReader.NoteObject(network_Packet, source);
-                            instance = network_Packet;
+                            ProtoReader.NoteObject(instance, source);
                         }
-                        // Only a second name for the same object as instance. The enum value
-                        // chosen below is stored through it.
-                        network.Packet network_Packet1 = instance;
-                        int fieldnum;
+                        int wireValue;
                         // The kind arrives as a plain integer that is decoded according to the
-                        // header's wire type. The raw value is kept in fieldnum so the default
+                        // header's wire type. The raw value is kept in wireValue so the default
                         // branch can report exactly which number had no match.
-                        switch ((fieldnum = source.ReadInt32()))
+                        switch (wireValue = source.ReadInt32())
                         {
                             // Wire values 100 to 115 form an unbroken run: 100 gives Ping, 101
                             // gives Pong, and so on in order up to 115. Values from 100 to 127
@@ -953,23 +949,22 @@ using System;
                             // and the offending number. The packet's type is therefore never set
                             // to an unlisted value, and the break after the call is not reached.
                             default:
-                                source.ThrowEnumException(typeof(network.Packet.Type), fieldnum);
+                                source.ThrowEnumException(typeof(network.Packet.Type), wireValue);
                                 break;
                         }
                         // Runs only after a case matched. If field 1 appears twice, for example
                         // 100 and then 101, this store runs twice and the packet ends up as Pong.
-                        network_Packet1.type = fieldtype;
+                        instance.type = fieldtype;
                         // Returns straight to the next field header. The type field is fully
                         // consumed by ReadInt32, so no further skipping is needed.
                         continue;
                     // Field 2, the packet id. The same lazy creation as field 1 applies, so an id
                     // that precedes the type on the wire still lands on the same object.
                     case 2:
-                        if ((instance == null))
+                        if (instance == null)
                         {
-                            network.Packet network_Packet2 = new network.Packet();
-                            ProtoReader.NoteObject(network_Packet2, source);
-                            instance = network_Packet2;
+                            instance = new network.Packet();
+                            ProtoReader.NoteObject(instance, source);
                         }
                         // ReadInt64 decodes the id according to the wire type recorded by the
                         // preceding header. A repeated field 2 overwrites the earlier id, so the
@@ -979,11 +974,10 @@ using System;
                     // Any field number other than 1 or 2 lands here. Examples are a field added by
                     // a peer that knows more fields, or an unexpected number such as 3.
                     default:
-                        if ((instance == null))
+                        if (instance == null)
                         {
-                            network.Packet network_Packet3 = new network.Packet();
-                            ProtoReader.NoteObject(network_Packet3, source);
-                            instance = network_Packet3;
+                            instance = new network.Packet();
+                            ProtoReader.NoteObject(instance, source);
                         }
                         // AppendExtensionData takes the current field's raw data off the stream
                         // and attaches it to the packet, which requires Packet to implement
@@ -1001,11 +995,10 @@ using System;
             // zero-length message or one that is cut off right at a field boundary. This final
             // check still produces a default packet with no type or id applied, so callers never
             // receive null.
-            if ((instance == null))
+            if (instance == null)
             {
-                network.Packet network_Packet4 = new network.Packet();
-                ProtoReader.NoteObject(network_Packet4, source);
-                instance = network_Packet4;
+                instance = new network.Packet();
+                ProtoReader.NoteObject(instance, source);
             }
             // Returns either the instance that was passed in, now updated, or the packet built
             // during the read. In both cases it is the object that was recorded with the reader.
@@ -1020,13 +1013,13 @@ using System;
         /// </summary>
         private static void Write(network.Packet instance, ProtoWriter dest)
         {
-            if ((instance.GetType() != typeof(network.Packet)))
+            if (instance.GetType() != typeof(network.Packet))
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(network.Packet), instance.GetType());
             }
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)instance.type, dest);
-            if ((instance.id != 0))
+            if (instance.id != 0)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(instance.id, dest);
