@@ -5,19 +5,18 @@ using network;
 
 public sealed partial class NetworkSerializer : TypeModel
 {
-	private static void Write(OpenCubeSlot value, ProtoWriter source)
+	private static void Write(OpenCubeSlot value, ProtoWriter dest)
 	{
 		if (value.GetType() != typeof(OpenCubeSlot))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(OpenCubeSlot), value.GetType());
 		}
-		int slot = value.slot;
-		if (slot != 0)
+		if (value.slot != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
-			ProtoWriter.WriteInt32(slot, source);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value.slot, dest);
 		}
-		ProtoWriter.AppendExtensionData(value, source);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static OpenCubeSlot Read(OpenCubeSlot value, ProtoReader source)
@@ -56,7 +55,7 @@ public sealed partial class NetworkSerializer : TypeModel
 		return value;
 	}
 
-	private static void Write(OpenCubeSlot.Result value, ProtoWriter source)
+	private static void Write(OpenCubeSlot.Result value, ProtoWriter dest)
 	{
 		// Only this exact type's fields are known here, so a derived instance would lose its extra
 		// state. It is rejected instead.
@@ -64,20 +63,19 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(OpenCubeSlot.Result), value.GetType());
 		}
-		int status = value.status;
 		// Zero is the default and is omitted; a reader that never sees field 1 keeps status at 0.
-		if (status != 0)
+		if (value.status != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
-			ProtoWriter.WriteInt32(status, source);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(value.status, dest);
 		}
 		// Null and empty messages are both omitted, so the receiver cannot tell them apart.
-		if ((object)value.message != null && value.message != "")
+		if (value.message != null && value.message != "")
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.String, source);
-			ProtoWriter.WriteString(value.message, source);
+			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
+			ProtoWriter.WriteString(value.message, dest);
 		}
-		ProtoWriter.AppendExtensionData(value, source);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static OpenCubeSlot.Result Read(OpenCubeSlot.Result value, ProtoReader source)
@@ -101,12 +99,11 @@ public sealed partial class NetworkSerializer : TypeModel
 					value = new OpenCubeSlot.Result();
 					ProtoReader.NoteObject(value, source);
 				}
-				OpenCubeSlot.Result result = value;
-				string text3 = source.ReadString();
+				string text = source.ReadString();
 				// A null read leaves any existing message untouched.
-				if (text3 != null)
+				if (text != null)
 				{
-					result.message = text3;
+					value.message = text;
 				}
 				continue;
 			}
@@ -131,17 +128,16 @@ public sealed partial class NetworkSerializer : TypeModel
 		return value;
 	}
 
-	private static void Write(OptionalItemSelected value, ProtoWriter source)
+	private static void Write(OptionalItemSelected value, ProtoWriter dest)
 	{
 		if (value.GetType() != typeof(OptionalItemSelected))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(OptionalItemSelected), value.GetType());
 		}
-		long optionalItem = value.optionalItem;
-		if (optionalItem != 0)
+		if (value.optionalItem != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, source);
-			ProtoWriter.WriteInt64(optionalItem, source);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+			ProtoWriter.WriteInt64(value.optionalItem, dest);
 		}
 		// Indexes are written unpacked, one header per element. A null or empty list writes
 		// nothing, so both read back the same way.
@@ -150,11 +146,11 @@ public sealed partial class NetworkSerializer : TypeModel
 		{
 			foreach (int current in list)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Variant, source);
-				ProtoWriter.WriteInt32(current, source);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+				ProtoWriter.WriteInt32(current, dest);
 			}
 		}
-		ProtoWriter.AppendExtensionData(value, source);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static OptionalItemSelected Read(OptionalItemSelected value, ProtoReader source)
@@ -178,21 +174,21 @@ public sealed partial class NetworkSerializer : TypeModel
 					value = new OptionalItemSelected();
 					ProtoReader.NoteObject(value, source);
 				}
-				List<int> list2 = value.selectedItemIndexes;
-				if (list2 == null)
+				List<int> list = value.selectedItemIndexes;
+				if (list == null)
 				{
-					list2 = new List<int>();
+					list = new List<int>();
 				}
 				// Field 2 may arrive packed (one length-delimited block of varints) or unpacked
 				// (one header per value), so both forms are accepted.
 				if (source.WireType == WireType.String)
 				{
-					SubItemToken value2 = ProtoReader.StartSubItem(source);
+					SubItemToken token = ProtoReader.StartSubItem(source);
 					while (ProtoReader.HasSubValue(WireType.Variant, source))
 					{
-						list2.Add(source.ReadInt32());
+						list.Add(source.ReadInt32());
 					}
-					ProtoReader.EndSubItem(value2, source);
+					ProtoReader.EndSubItem(token, source);
 				}
 				else
 				{
@@ -202,7 +198,7 @@ public sealed partial class NetworkSerializer : TypeModel
 					// the outer loop.
 					do
 					{
-						list2.Add(source.ReadInt32());
+						list.Add(source.ReadInt32());
 					}
 					while (source.TryReadFieldHeader(fieldNumber));
 				}
