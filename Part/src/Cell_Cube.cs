@@ -50,7 +50,7 @@ public class Cell_Cube : MonoBehaviour
                 if (_resItem.unit != null)
                 {
                     unitPreview.enabled = true;
-                    unitPreview.resSprite = _resItem.unit.resSprite as ResourceSprite;
+                    unitPreview.resSprite = _resItem.unit.resSprite;
                     unitPreview.Play("down");
                 }
                 else

@@ -83,7 +83,7 @@ public class LazyResourceSprite
         else
         {
             // Two loaded wrappers are equal only when they hold the same sprite instance.
-            return (object)a.Get() == (object)b.Get();
+            return a.Get() == b.Get();
         }
     }
 

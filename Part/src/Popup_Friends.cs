@@ -129,7 +129,7 @@ public class Popup_Friends : UIPopup {
             if (_showInvites) {
                 Utility.Get<Text>(follow, "Text").text = LocalizerUtility.L("Popup_Friends_Invite");
                 follow.onClick.AddListener(
-                    () => WorldClient.Get().SendPacket((Packet.Type)Packet.Type.INVITE_FRIEND, new InviteFriend { playerID=tplayer.id }
+                    () => WorldClient.Get().SendPacket(Packet.Type.INVITE_FRIEND, new InviteFriend { playerID=tplayer.id }
                        , packet => {
                             if (packet == null)
                                 return;
@@ -142,7 +142,7 @@ public class Popup_Friends : UIPopup {
             } else {
                 Utility.Get<Text>(follow, "Text").text = LocalizerUtility.L("Popup_Friends_Follow");
                 follow.onClick.AddListener(
-                   () => WorldClient.Get().SendPacket((Packet.Type)Packet.Type.FOLLOW_FRIEND, new FollowFriend { playerID=tplayer.id }
+                   () => WorldClient.Get().SendPacket(Packet.Type.FOLLOW_FRIEND, new FollowFriend { playerID=tplayer.id }
                        , packet => {
                             if (packet == null)
                                 return;
@@ -163,7 +163,7 @@ public class Popup_Friends : UIPopup {
 				() => MyGameManager.Get().ShowAlert(Popup_Alert.Type.YES_NO, LocalizerUtility.L("Alert_DeleteFriend", tplayer.@public.name), (result) => {
                     // Any nonzero alert result counts as confirmation.
                     if (result != 0) {
-                        WorldClient.Get().SendPacket((Packet.Type)Packet.Type.REMOVE_FRIEND, new RemoveFriend { playerID=tplayer.id }
+                        WorldClient.Get().SendPacket(Packet.Type.REMOVE_FRIEND, new RemoveFriend { playerID=tplayer.id }
                             , packet => {
                                 if (packet == null)
                                     return;
@@ -186,7 +186,7 @@ public class Popup_Friends : UIPopup {
             add.onClick.RemoveAllListeners();
 
             add.onClick.AddListener(
-                () => WorldClient.Get().SendPacket((Packet.Type)Packet.Type.ADD_FRIEND, new AddFriend { playerID = tplayer.id }
+                () => WorldClient.Get().SendPacket(Packet.Type.ADD_FRIEND, new AddFriend { playerID = tplayer.id }
                     , packet => {
                     if (packet == null)
                         return;
@@ -225,7 +225,7 @@ public class Popup_Friends : UIPopup {
                         return false;
                     }
                     
-                    WorldClient.Get().SendPacket((Packet.Type)Packet.Type.MESSAGE_FRIEND, new MessageFriend { playerID=tplayer.id, text=text }
+                    WorldClient.Get().SendPacket(Packet.Type.MESSAGE_FRIEND, new MessageFriend { playerID=tplayer.id, text=text }
                         , packet => {
                         if (packet == null)
                             return;
@@ -250,7 +250,7 @@ public class Popup_Friends : UIPopup {
     }
 
     void RequestUpdate() {
-        WorldClient.Get().SendPacket((Packet.Type)Packet.Type.GET_FRIENDS, new GetFriends { }, 
+        WorldClient.Get().SendPacket(Packet.Type.GET_FRIENDS, new GetFriends { }, 
                               packet => {
                         		if (packet == null)
                             		return;
@@ -274,7 +274,7 @@ public class Popup_Friends : UIPopup {
             return;
         var request = new ToggleFollowing();
         request.enabled = (_allowFollowing = toggleFollow.isOn);
-        WorldClient.Get().SendPacket((Packet.Type)Packet.Type.TOGGLE_FOLLOWING, request, null, false);
+        WorldClient.Get().SendPacket(Packet.Type.TOGGLE_FOLLOWING, request, null, false);
     }
 
     public void OnAddFriend() {
@@ -282,7 +282,7 @@ public class Popup_Friends : UIPopup {
         var popup = MyGameManager.Get().ShowPopup("Popup_Input") as Popup_Input;
 		popup.Initialize(LocalizerUtility.L("Popup_AddFriend_Title"), (text)=>{
 
-			WorldClient.Get().SendPacket((Packet.Type)Packet.Type.ADD_FRIEND, new AddFriend { name=text }
+			WorldClient.Get().SendPacket(Packet.Type.ADD_FRIEND, new AddFriend { name=text }
 				, packet => {
 				if (packet == null)
 					return;
@@ -308,7 +308,7 @@ public class Popup_Friends : UIPopup {
     public void OnSearch() {
         string keyword = inputKeyword.text.Trim();
 
-        WorldClient.Get().SendPacket((Packet.Type)Packet.Type.SEARCH_PLAYER, new SearchPlayer { keyword = keyword }
+        WorldClient.Get().SendPacket(Packet.Type.SEARCH_PLAYER, new SearchPlayer { keyword = keyword }
             , packet => {
             if (packet == null)
                 return;

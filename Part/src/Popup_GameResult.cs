@@ -95,7 +95,7 @@ public class Popup_GameResult : UIPopup {
 
         table.ReloadData();
         
-        EdgeClient.Get().SendPacket((Packet.Type)Packet.Type.LIKE_PLAYER,
+        EdgeClient.Get().SendPacket(Packet.Type.LIKE_PLAYER,
             new LikePlayer() { playerID = data.id }, null, false);
     }
 

@@ -48,7 +48,7 @@ public class Popup_GotItems : UIPopup {
                 var s = Utility.Get<AnimatedSprite>(clone, "Icon");
                 if (s != null)
                 {
-                    s.resSprite = (ResourceSprite)data.unit.resSprite;
+                    s.resSprite = data.unit.resSprite;
                     s.Play("down");
                 }
             }

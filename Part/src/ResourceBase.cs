@@ -16,7 +16,7 @@ public class ResourceBase
         if (e != null)
         {
             // A missing ID attribute gives -1, but a null node leaves id at 0 and name null.
-            id = (ObscuredLong)Utility.GetAttributeLong(e, "ID", -1);
+            id = Utility.GetAttributeLong(e, "ID", -1);
             name = Utility.GetChildLocalizedText(e, "Name", null);
 
             // Matches Tag elements at any depth, not only direct children; unparsable text becomes

@@ -187,7 +187,7 @@ public class Scene_Shop : Scene_Base
     {
         PlayClick();
 
-        var popup = MyGameManager.Get().ShowPopup("Popup_Friends") as Popup_Friends;
+        MyGameManager.Get().ShowPopup("Popup_Friends");
     }
 
     /// <summary>
