@@ -279,9 +279,9 @@ public class WorldServer : IDisposable
 	{
 		var type = p.type;
 		var id = p.id;
-		switch ((int)type)
+		switch (type)
 		{
-		case (int)Packet.Type.GET_FRIENDS:
+		case Packet.Type.GET_FRIENDS:
 		{
 			var result = new GetFriendsResult { allowFollowing = allowFollowing };
 			foreach (var player in players)
@@ -292,7 +292,7 @@ public class WorldServer : IDisposable
 			}
 			return Make(type, id, result);
 		}
-		case (int)Packet.Type.ADD_FRIEND:
+		case Packet.Type.ADD_FRIEND:
 		{
 			var request = Get<AddFriend>(p);
 			TPlayer target = request.playerID != 0
@@ -320,7 +320,7 @@ public class WorldServer : IDisposable
 			}
 			return Make(type, id, result);
 		}
-		case (int)Packet.Type.REMOVE_FRIEND:
+		case Packet.Type.REMOVE_FRIEND:
 		{
 			var request = Get<RemoveFriend>(p);
 			var result = new RemoveFriendResult { message = "" };
@@ -331,17 +331,17 @@ public class WorldServer : IDisposable
 			}
 			return Make(type, id, result);
 		}
-		case (int)Packet.Type.FOLLOW_FRIEND:
+		case Packet.Type.FOLLOW_FRIEND:
 			return Make(type, id, new FollowFriendResult { message = NameOf(Get<FollowFriend>(p).playerID) + " is not in a game right now." });
-		case (int)Packet.Type.INVITE_FRIEND:
+		case Packet.Type.INVITE_FRIEND:
 			return Make(type, id, new InviteFriendResult { message = "Invited " + NameOf(Get<InviteFriend>(p).playerID) + "." });
-		case (int)Packet.Type.MESSAGE_FRIEND:
+		case Packet.Type.MESSAGE_FRIEND:
 		{
 			var request = Get<MessageFriend>(p);
 			messages.Add(request);
 			return Make(type, id, new MessageFriendResult { message = "Message sent to " + NameOf(request.playerID) + "." });
 		}
-		case (int)Packet.Type.SEARCH_PLAYER:
+		case Packet.Type.SEARCH_PLAYER:
 		{
 			var keyword = Get<SearchPlayer>(p).keyword ?? "";
 			var result = new SearchPlayerResult();
@@ -354,17 +354,17 @@ public class WorldServer : IDisposable
 			}
 			return Make(type, id, result);
 		}
-		case (int)Packet.Type.TOGGLE_FOLLOWING:
+		case Packet.Type.TOGGLE_FOLLOWING:
 			allowFollowing = Get<ToggleFollowing>(p).enabled;
 			return Make(type, id, new ToggleFollowing.Result());
-		case (int)Packet.Type.GetMatchedPlayerCount:
+		case Packet.Type.GetMatchedPlayerCount:
 			return Make(type, id, new GetMatchedPlayerCount.Result { count = matchedPlayers });
-		case (int)Packet.Type.LIKE_PLAYER:
+		case Packet.Type.LIKE_PLAYER:
 			likes.Add(Get<LikePlayer>(p).playerID);
 			return Make(type, id, new LikePlayer.Result());
-		case (int)Packet.Type.UPDATE_PLAYER:
+		case Packet.Type.UPDATE_PLAYER:
 			return Make(type, id, new PlayerUpdated { player = Copy(Find(Me), true, false) });
-		case (int)Packet.Type.BUY_MEGAPHONE:
+		case Packet.Type.BUY_MEGAPHONE:
 		{
 			var me = Find(Me);
 			if (me.@private == null || me.@private.cashMoney < MegaphonePrice)
